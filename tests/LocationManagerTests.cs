@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using com.think.location;
 using UnityEngine;
 using Xunit;
@@ -47,6 +48,13 @@ public class LocationManagerTests : IDisposable
 
     manager.SetLocation("xx_none");
     Assert.Equal("", manager.GetText(1003));
+
+    // A table that holds only the stop field has no map.
+    File.WriteAllBytes(Path.Combine(AppContext.BaseDirectory, "Resources/location/loc_xx_nomap.bytes"), new byte[] { 0 });
+    manager.SetLocation("xx_nomap");
+    Assert.Equal("", manager.GetText(1003));
+    manager.SetLocation("en_us");
+    Assert.Equal("Quit", manager.GetText(1003));
   }
 
   [Fact]

@@ -53,9 +53,9 @@ namespace com.think.location
       // For example "zh_cn" loads the resource at "location/loc_zh_cn".
       var locaPath = "location/loc_" + LocationType;
       _dict = LocationManager.loadThrift<LocationDict>(locaPath);
-      // A missing resource yields an empty table, so lookups return empty strings instead of
-      // throwing.
-      if (_dict == null) {
+      // A missing resource or a table without its map yields an empty table, so lookups return
+      // empty strings instead of throwing.
+      if (_dict == null || _dict.Dict == null) {
         _dict = new LocationDict(); 
         _dict.Dict = new System.Collections.Generic.Dictionary<int, string>();
       }
