@@ -69,11 +69,11 @@ namespace com.think.location
     public static T loadThrift<T>(string path) where T : TBase
     {   
       // Path is relative to a Resources folder and has no file extension.
-      var datas = UnityEngine.Resources.Load(path) as TextAsset;
+      var asset = UnityEngine.Resources.Load(path) as TextAsset;
         
-      if (datas != null && datas.bytes != null)
+      if (asset != null && asset.bytes != null)
       {   
-        return loadThrift<T>(datas.bytes);
+        return loadThrift<T>(asset.bytes);
         
       }
       // Returns null when the asset is missing or is not a TextAsset.
@@ -87,13 +87,13 @@ namespace com.think.location
     {
       using (MemoryStream ms = new MemoryStream(data))
       {
-        TProtocol Iprot = new TBinaryProtocol(new TStreamTransport(ms, ms));
+        TProtocol iprot = new TBinaryProtocol(new TStreamTransport(ms, ms));
 
         // T needs a public parameterless constructor because it is created through reflection.
         T dict = (T) Activator.CreateInstance(typeof (T));
         // A truncated or malformed byte stream makes Read throw, and the exception is not caught
         // here.
-        dict.Read(Iprot);
+        dict.Read(iprot);
         return dict;
       }
 
