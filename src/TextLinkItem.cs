@@ -18,8 +18,7 @@ using com.think.location;
                 linkComponent = GetComponent(LocationManager.Instance.ComponentType); 
                 if (linkComponent != null)
                 { 
-                    string v = LocationManager.Instance.GetText(locTextId);
-                    LocationManager.Instance.SetText(linkComponent, v) ;
+                    LocationManager.Instance.SetText(linkComponent, LocationManager.Instance.GetText(locTextId));
                 }
             }
         }

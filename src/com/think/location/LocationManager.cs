@@ -115,9 +115,8 @@ namespace com.think.location
         Type type = behaviour.GetType();
         for (int i = 0,size = exceptReferenceTypeList.Count; i < size; i++)
         {
-          var tType = exceptReferenceTypeList[i];
           // Matches the exact runtime type only; subclasses of a listed type do not count.
-          if (type == tType)
+          if (type == exceptReferenceTypeList[i])
           {
             return true;
           }
